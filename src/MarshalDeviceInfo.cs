@@ -1,0 +1,54 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Melratia.wdapi_dotnet
+{
+    /// <summary>
+    /// WD_PCI_CARD_INFO structure custom marshaler
+    /// </summary>
+    public partial class MarshalDeviceInfo: WDC_CustomMarshaler
+    {
+        #region Members
+        private WD_PCI_CARD_INFO wdCardInfo;
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// static: Returns an instance of the marshaler
+        /// </summary>
+        /// <param name="cookie"></param>
+        /// <returns>marshaler instance</returns>
+        public static ICustomMarshaler GetInstance(String cookie)
+        {
+            ICustomMarshaler marshaler = new MarshalDeviceInfo();
+            return marshaler;
+        }
+
+        /// <summary>
+        /// Returns the size of the native data to be marshaled.
+        /// </summary>
+        /// <returns>The size, in bytes , of the native data (6252).</returns>
+        public override int GetNativeDataSize()
+        {
+            int nativeDataSize = unchecked((int)6252);
+            return nativeDataSize;
+        }
+        /// <summary>
+        /// Performs necessary cleanup of the unmanaged data when it is no longer needed.
+        /// </summary>
+        /// <param name="pNativeData">A pointer to the unmanaged data to be destroyed.</param>
+        public override void CleanUpNativeData(IntPtr pNativeData)
+        {
+            Marshal.FreeHGlobal(pNativeData);
+        }
+        /// <summary>
+        /// Performs necessary cleanup of the managed data when it is no longer needed.
+        /// </summary>
+        /// <param name="ManagedObj">The managed object to be destroyed.</param>
+        public override void CleanUpManagedData(object ManagedObj)
+        {
+            ManagedObj = wdCardInfo;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Melratia.wdapi_dotnet
+{
+    /// <summary>
+    /// PCI scan capabilities result custom marshaler
+    /// </summary>
+    public partial class MarshalScanCapsResult: WDC_CustomMarshaler
+    {
+        #region Members
+        private WDC_PCI_SCAN_CAPS_RESULT scanResult;
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// static: Returns an instance of the marshaler
+        /// </summary>
+        /// <param name="cookie"></param>
+        /// <returns>marshaler instance</returns>
+        public static ICustomMarshaler GetInstance(String cookie)
+        {
+            ICustomMarshaler marshaler = new MarshalScanCapsResult();
+            return marshaler;
+        }
+
+        /// <summary>
+        /// Converts the managed data to unmanaged data.
+        /// </summary>
+        /// <param name="ManagedObj">The managed object to be converted.</param>
+        /// <returns>An System.IntPtr that represents the unmanaged view of the managed object.</returns>
+        public override IntPtr MarshalManagedToNative(object ManagedObj)
+        {
+            IntPtr pScanResult;
+            int nStructSize = GetNativeDataSize();
+            pScanResult = Marshal.AllocHGlobal(nStructSize);
+            scanResult = ManagedObj as WDC_PCI_SCAN_CAPS_RESULT;
+            
+            return pScanResult;
+        }
+        /// <summary>
+        /// Returns the size of the native data to be marshaled.
+        /// </summary>
+        /// <returns>The size, in bytes , of the native data (404).</returns>
+        public override int GetNativeDataSize()
+        {
+            int nativeDataSize = unchecked((int)404);
+            return nativeDataSize;
+        }
+        /// <summary>
+        /// Performs necessary cleanup of the unmanaged data when it is no longer needed.
+        /// </summary>
+        /// <param name="pScanResult">A pointer to the unmanaged data to be destroyed.</param>
+        public override void CleanUpNativeData(IntPtr pScanResult)
+        {
+            Marshal.FreeHGlobal(pScanResult);
+        }
+        /// <summary>
+        /// Performs necessary cleanup of the managed data when it is no longer needed.
+        /// </summary>
+        /// <param name="ManagedObj">The managed object to be destroyed.</param>
+        public override void CleanUpManagedData(object ManagedObj)
+        {
+            ManagedObj = scanResult;
+        }
+        #endregion
+    }
+}
