@@ -126,12 +126,6 @@ namespace Melratia.wdapi_dotnet
     }
 
     /// <summary>
-    /// Dispatch callback functions type
-    /// </summary>
-    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public delegate void EVENT_HANDLER_DOTNET(IntPtr value);
-
-    /// <summary>
     /// The dispatching functionality provided by the WDC library supports multi-thread and also multi-type
     /// event dispatching. There could be up to a single dispatch thread per device. This dispatch thread is opened by calling the function
     /// WDC_EventRegister() and closed by calling WDC_EventUnregister().

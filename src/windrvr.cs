@@ -509,24 +509,6 @@ namespace Melratia.wdapi_dotnet
     }
 
     /// <summary>
-    /// A description of an interrupt item
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential,CharSet = CharSet.Ansi,Pack=8)] 
-    public struct INT
-    {
-        /// <summary>
-        /// Interrupt number
-        /// </summary>
-        public UInt32 dwInterrupt;
-        public UInt32 dwReserved1;
-        public UInt64 dwReserved2;
-        /// <summary>
-        /// Interrupt options
-        /// </summary>
-        public UInt32 dwOptions;
-    }
-
-    /// <summary>
     /// I/O resource type
     /// </summary>
     [StructLayout(LayoutKind.Sequential,CharSet = CharSet.Ansi,Pack = 8)]
