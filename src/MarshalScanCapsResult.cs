@@ -25,6 +25,20 @@ namespace Melratia.wdapi_dotnet
         }
 
         /// <summary>
+        /// Converts the unmanaged data to managed data.
+        /// </summary>
+        /// <param name="pScanResult">A pointer to the unmanaged data to be wrapped.</param>
+        /// <returns>The WDC_PCI_SCAN_CAPS_RESULT kept by MarshalManagedToNative (a new one when none was kept), filled from the native record.</returns>
+        public override object MarshalNativeToManaged(IntPtr pScanResult)
+        {
+            if (scanResult == null)
+                scanResult = new WDC_PCI_SCAN_CAPS_RESULT();
+            scanResult.dwNumCaps = (uint)Marshal.ReadInt32(pScanResult, 0);
+            PtrToArray(pScanResult + 4, scanResult.pciCaps, windrvr_consts.WD_PCI_MAX_CAPS);
+
+            return scanResult;
+        }
+        /// <summary>
         /// Converts the managed data to unmanaged data.
         /// </summary>
         /// <param name="ManagedObj">The managed object to be converted.</param>

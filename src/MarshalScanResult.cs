@@ -25,6 +25,21 @@ namespace Melratia.wdapi_dotnet
         }
 
         /// <summary>
+        /// Converts the unmanaged data to managed data.
+        /// </summary>
+        /// <param name="pScanResult">A pointer to the unmanaged data to be wrapped.</param>
+        /// <returns>The WDC_PCI_SCAN_RESULT kept by MarshalManagedToNative (a new one when none was kept), filled from the native record.</returns>
+        public override object MarshalNativeToManaged(IntPtr pScanResult)
+        {
+            if (scanResult == null)
+                scanResult = new WDC_PCI_SCAN_RESULT();
+            scanResult.dwNumDevices = (uint)Marshal.ReadInt32(pScanResult, 0);
+            PtrToArray(pScanResult + 4, scanResult.deviceId, windrvr_consts.WD_PCI_CARDS);
+            PtrToArray(pScanResult + 2052, scanResult.deviceSlot, windrvr_consts.WD_PCI_CARDS);
+
+            return scanResult;
+        }
+        /// <summary>
         /// Converts the managed data to unmanaged data.
         /// </summary>
         /// <param name="ManagedObj">The managed object to be converted.</param>

@@ -25,6 +25,19 @@ namespace Melratia.wdapi_dotnet
         }
 
         /// <summary>
+        /// Converts the unmanaged data to managed data.
+        /// </summary>
+        /// <param name="pWdCard">A pointer to the native WD_CARD.</param>
+        /// <returns>A new WD_CARD, kept in wdCard, with its item count and items.</returns>
+        public override object MarshalNativeToManaged(IntPtr pWdCard)
+        {
+            wdCard = new WD_CARD();
+            wdCard.dwItems = (uint)Marshal.ReadInt32(pWdCard, 0);
+            PtrToArray(pWdCard + 8, wdCard.Item, windrvr_consts.WD_CARD_ITEMS);
+
+            return wdCard;
+        }
+        /// <summary>
         /// Converts the managed data to unmanaged data.
         /// </summary>
         /// <param name="ManagedObj">The managed object to be converted.</param>

@@ -37,5 +37,21 @@ namespace Melratia.wdapi_dotnet
         /// <param name="ManagedObj">The managed object to be destroyed.</param>
         public abstract void CleanUpManagedData(object ManagedObj);
         #endregion
+
+        #region Methods: native records
+        /// <summary>
+        /// Reads nCount native records of T, laid out one after another from pNativeData,
+        /// into the first nCount entries of array.
+        /// </summary>
+        /// <param name="pNativeData">A pointer to the first native record.</param>
+        /// <param name="array">The managed array to fill.</param>
+        /// <param name="nCount">The number of records to read.</param>
+        protected static void PtrToArray<T>(IntPtr pNativeData, T[] array, int nCount) where T : struct
+        {
+            int nSize = Marshal.SizeOf<T>();
+            for (int i = 0; i < nCount; i++)
+                array[i] = Marshal.PtrToStructure<T>(pNativeData + i * nSize);
+        }
+        #endregion
     }
 }
