@@ -25,6 +25,23 @@ namespace Melratia.wdapi_dotnet
         }
 
         /// <summary>
+        /// Converts the unmanaged data to managed data.
+        /// </summary>
+        /// <param name="pWdCardRegister">A pointer to the native WD_CARD_REGISTER.</param>
+        /// <returns>A new WD_CARD_REGISTER, kept in wdCardRegister, with its card, handle, options, name and description.</returns>
+        public override object MarshalNativeToManaged(IntPtr pWdCardRegister)
+        {
+            wdCardRegister = new WD_CARD_REGISTER();
+            wdCardRegister.Card = (WD_CARD)new MarshalWdCard().MarshalNativeToManaged(pWdCardRegister);
+            wdCardRegister.fCheckLockOnly = (uint)Marshal.ReadInt32(pWdCardRegister, 1128);
+            wdCardRegister.hCard = (uint)Marshal.ReadInt32(pWdCardRegister, 1132);
+            wdCardRegister.dwOptions = (uint)Marshal.ReadInt32(pWdCardRegister, 1136);
+            wdCardRegister.cName = Marshal.PtrToStringAnsi(pWdCardRegister + 1140, 32).Split('\0')[0];
+            wdCardRegister.cDescription = Marshal.PtrToStringAnsi(pWdCardRegister + 1172, 100).Split('\0')[0];
+
+            return wdCardRegister;
+        }
+        /// <summary>
         /// Converts the managed data to unmanaged data.
         /// </summary>
         /// <param name="ManagedObj">The managed object to be converted.</param>

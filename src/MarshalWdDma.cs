@@ -25,6 +25,25 @@ namespace Melratia.wdapi_dotnet
         }
 
         /// <summary>
+        /// Converts the unmanaged data to managed data.
+        /// </summary>
+        /// <param name="pWdDma">A pointer to the native WD_DMA.</param>
+        /// <returns>A new WD_DMA, kept in wdDma, with its fields and its dwPages pages.</returns>
+        public override object MarshalNativeToManaged(IntPtr pWdDma)
+        {
+            wdDma = new WD_DMA();
+            wdDma.hDma = (uint)Marshal.ReadInt32(pWdDma, 0);
+            wdDma.pUserAddr = Marshal.ReadIntPtr(pWdDma, 8);
+            wdDma.pKernelAddr = (ulong)Marshal.ReadInt64(pWdDma, 16);
+            wdDma.dwBytes = (uint)Marshal.ReadInt32(pWdDma, 24);
+            wdDma.dwOptions = (uint)Marshal.ReadInt32(pWdDma, 28);
+            wdDma.dwPages = (uint)Marshal.ReadInt32(pWdDma, 32);
+            wdDma.hCard = (uint)Marshal.ReadInt32(pWdDma, 36);
+            PtrToArray(pWdDma + 40, wdDma.Page, (int)wdDma.dwPages);
+
+            return wdDma;
+        }
+        /// <summary>
         /// Converts the managed data to unmanaged data.
         /// </summary>
         /// <param name="ManagedObj">The managed object to be converted.</param>

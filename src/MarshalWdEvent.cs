@@ -25,6 +25,27 @@ namespace Melratia.wdapi_dotnet
         }
 
         /// <summary>
+        /// Converts the unmanaged data to managed data.
+        /// </summary>
+        /// <param name="pWdEvent">A pointer to the native WD_EVENT.</param>
+        /// <returns>A new WD_EVENT, kept in wdEvent, with its union and its match tables (at least one).</returns>
+        public override object MarshalNativeToManaged(IntPtr pWdEvent)
+        {
+            wdEvent = new WD_EVENT();
+            wdEvent.hEvent = (uint)Marshal.ReadInt32(pWdEvent, 0);
+            wdEvent.dwEventType = (uint)Marshal.ReadInt32(pWdEvent, 4);
+            wdEvent.dwAction = (uint)Marshal.ReadInt32(pWdEvent, 8);
+            wdEvent.dwEventId = (uint)Marshal.ReadInt32(pWdEvent, 12);
+            wdEvent.hKernelPlugIn = (uint)Marshal.ReadInt32(pWdEvent, 16);
+            wdEvent.dwOptions = (uint)Marshal.ReadInt32(pWdEvent, 20);
+            wdEvent.u = Marshal.PtrToStructure<WD_EVENT.U>(pWdEvent + 24);
+            wdEvent.dwNumMatchTables = (uint)Marshal.ReadInt32(pWdEvent, 56);
+            wdEvent.matchTables = new WDU_MATCH_TABLE[Math.Max(1, wdEvent.dwNumMatchTables)];
+            PtrToArray(pWdEvent + 60, wdEvent.matchTables, wdEvent.matchTables.Length);
+
+            return wdEvent;
+        }
+        /// <summary>
         /// Converts the managed data to unmanaged data.
         /// </summary>
         /// <param name="ManagedObj">The managed object to be converted.</param>

@@ -24,6 +24,17 @@ namespace Melratia.wdapi_dotnet
         }
 
         /// <summary>
+        /// Converts the unmanaged data to managed data.
+        /// </summary>
+        /// <param name="pWdKernelPlugin">A pointer to the native WD_KERNEL_PLUGIN.</param>
+        /// <returns>The WD_KERNEL_PLUGIN read from the record, kept in wdKernelPlugin.</returns>
+        public override object MarshalNativeToManaged(IntPtr pWdKernelPlugin)
+        {
+            wdKernelPlugin = Marshal.PtrToStructure<WD_KERNEL_PLUGIN>(pWdKernelPlugin);
+
+            return wdKernelPlugin;
+        }
+        /// <summary>
         /// Converts the managed data to unmanaged data.
         /// </summary>
         /// <param name="ManagedObj">The managed object to be converted.</param>

@@ -41,6 +41,28 @@ namespace Melratia.wdapi_dotnet
         }
 
         /// <summary>
+        /// Converts the unmanaged data to managed data.
+        /// </summary>
+        /// <param name="hDev">The native device handle: a pointer to the native WDC_DEVICE.</param>
+        /// <returns>this.wdcDevice, filled from the record that hDev points at.</returns>
+        public override object MarshalNativeToManaged(IntPtr hDev)
+        {
+            this.wdcDevice.id = Marshal.PtrToStructure<WD_PCI_ID>(hDev);
+            this.wdcDevice.slot = Marshal.PtrToStructure<WD_PCI_SLOT>(hDev + 8);
+            this.wdcDevice.dwNumAddrSpaces = (uint)Marshal.ReadInt32(hDev, 20);
+            this.wdcDevice.pAddrDesc = new WDC_ADDR_DESC[this.wdcDevice.dwNumAddrSpaces];
+            PtrToArray(Marshal.ReadIntPtr(hDev, 24), this.wdcDevice.pAddrDesc, this.wdcDevice.pAddrDesc.Length);
+            this.wdcDevice.cardReg = (WD_CARD_REGISTER)this.wdCardRegMarshaler.MarshalNativeToManaged(hDev + 32);
+            this.wdcDevice.kerPlug = (WD_KERNEL_PLUGIN)this.wdKerPlugMarshaler.MarshalNativeToManaged(hDev + 1304);
+            this.wdcDevice.Int = Marshal.PtrToStructure<WD_INTERRUPT>(hDev + 1576);
+            this.wdcDevice.hIntThread = Marshal.ReadIntPtr(hDev, 1648);
+            this.wdcDevice.Event = (WD_EVENT)this.wdEventMarshaler.MarshalNativeToManaged(hDev + 1656);
+            this.wdcDevice.hEvent = Marshal.ReadIntPtr(hDev, 1728);
+            this.wdcDevice.hDev = hDev;
+
+            return this.wdcDevice;
+        }
+        /// <summary>
         /// Converts the managed data to unmanaged data.
         /// </summary>
         /// <param name="ManagedObj">The managed object to be converted.</param>
