@@ -606,7 +606,6 @@ namespace Melratia.wdapi_dotnet
         /// See WD_DEBUG_SECTION
         /// </summary>
         public UInt32 dwSection;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1024)]
         public UInt32 dwLevelMessageBox;
         public UInt32 dwBufferSize;
     }

@@ -54,6 +54,18 @@ namespace Melratia.wdapi_dotnet.Tests
             Assert.Equal(0x0123456789ABCDEFul, wdc_lib_macros.WDC_ReadMem64(addr, 16));
         }
 
+        [Fact]
+        public void DebugRecordCarriesItsFiveWords()
+        {
+            WD_DEBUG debug = new WD_DEBUG { dwCmd = 1, dwLevel = 2, dwSection = 3, dwLevelMessageBox = 4, dwBufferSize = 5 };
+            Assert.Equal(20, Marshal.SizeOf<WD_DEBUG>());
+            IntPtr p = Alloc(20);
+            Marshal.StructureToPtr(debug, p, false);
+            for (int i = 0; i < 5; i++)
+                Assert.Equal(i + 1, Marshal.ReadInt32(p, 4 * i));
+            Assert.Equal(debug, Marshal.PtrToStructure<WD_DEBUG>(p));
+        }
+
         private static WDC_DEVICE Device()
         {
             return new WDC_DEVICE
