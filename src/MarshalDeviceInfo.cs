@@ -20,8 +20,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>marshaler instance</returns>
         public static ICustomMarshaler GetInstance(String cookie)
         {
-            ICustomMarshaler marshaler = new MarshalDeviceInfo();
-            return marshaler;
+            return new MarshalDeviceInfo();
         }
 
         /// <summary>
@@ -55,8 +54,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>The size, in bytes , of the native data (6252).</returns>
         public override int GetNativeDataSize()
         {
-            int nativeDataSize = unchecked((int)6252);
-            return nativeDataSize;
+            return 6252;
         }
         /// <summary>
         /// Performs necessary cleanup of the unmanaged data when it is no longer needed.

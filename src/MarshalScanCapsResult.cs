@@ -20,8 +20,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>marshaler instance</returns>
         public static ICustomMarshaler GetInstance(String cookie)
         {
-            ICustomMarshaler marshaler = new MarshalScanCapsResult();
-            return marshaler;
+            return new MarshalScanCapsResult();
         }
 
         /// <summary>
@@ -45,9 +44,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>An System.IntPtr that represents the unmanaged view of the managed object.</returns>
         public override IntPtr MarshalManagedToNative(object ManagedObj)
         {
-            IntPtr pScanResult;
-            int nStructSize = GetNativeDataSize();
-            pScanResult = Marshal.AllocHGlobal(nStructSize);
+            IntPtr pScanResult = Marshal.AllocHGlobal(GetNativeDataSize());
             scanResult = ManagedObj as WDC_PCI_SCAN_CAPS_RESULT;
             
             return pScanResult;
@@ -58,8 +55,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>The size, in bytes , of the native data (404).</returns>
         public override int GetNativeDataSize()
         {
-            int nativeDataSize = unchecked((int)404);
-            return nativeDataSize;
+            return 404;
         }
         /// <summary>
         /// Performs necessary cleanup of the unmanaged data when it is no longer needed.

@@ -20,8 +20,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>marshaler instance</returns>
         public static ICustomMarshaler GetInstance(String cookie)
         {
-            ICustomMarshaler marshaler = new MarshalScanResult();
-            return marshaler;
+            return new MarshalScanResult();
         }
 
         /// <summary>
@@ -46,9 +45,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>An System.IntPtr that represents the unmanaged view of the managed object.</returns>
         public override IntPtr MarshalManagedToNative(object ManagedObj)
         {
-            IntPtr pScanResult;
-            int nStructSize = GetNativeDataSize();
-            pScanResult = Marshal.AllocHGlobal(nStructSize);
+            IntPtr pScanResult = Marshal.AllocHGlobal(GetNativeDataSize());
             scanResult = ManagedObj as WDC_PCI_SCAN_RESULT;
 
             return pScanResult;
@@ -59,8 +56,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>The size, in bytes , of the native data (5124).</returns>
         public override int GetNativeDataSize()
         {
-            int nativeDataSize = unchecked((int)5124);
-            return nativeDataSize;
+            return 5124;
         }
         /// <summary>
         /// Performs necessary cleanup of the unmanaged data when it is no longer needed.

@@ -20,8 +20,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>marshaler instance</returns>
         public static ICustomMarshaler GetInstance(String cookie)
         {
-            ICustomMarshaler marshaler = new MarshalWdCard();
-            return marshaler;
+            return new MarshalWdCard();
         }
 
         /// <summary>
@@ -44,8 +43,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>An System.IntPtr that represents the unmanaged view of the managed object.</returns>
         public override IntPtr MarshalManagedToNative(object ManagedObj)
         {
-            IntPtr pWdCard = IntPtr.Zero;
-            return pWdCard;
+            return IntPtr.Zero;
         }
         /// <summary>
         /// Returns the size of the native data to be marshaled.
@@ -53,8 +51,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>The size, in bytes , of the native data (0).</returns>
         public override int GetNativeDataSize()
         {
-            int nativeDataSize = unchecked((int)0);
-            return nativeDataSize;
+            return 0;
         }
         /// <summary>
         /// Performs necessary cleanup of the unmanaged data when it is no longer needed.

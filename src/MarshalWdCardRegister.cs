@@ -20,8 +20,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>marshaler instance</returns>
         public static ICustomMarshaler GetInstance(String cookie)
         {
-            ICustomMarshaler marshaler = new MarshalWdCardRegister();
-            return marshaler;
+            return new MarshalWdCardRegister();
         }
 
         /// <summary>
@@ -48,8 +47,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>An System.IntPtr that represents the unmanaged view of the managed object.</returns>
         public override IntPtr MarshalManagedToNative(object ManagedObj)
         {
-            IntPtr pWdCardRegister = IntPtr.Zero;
-            return pWdCardRegister;
+            return IntPtr.Zero;
         }
         /// <summary>
         /// Returns the size of the native data to be marshaled.
@@ -57,8 +55,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>The size, in bytes , of the native data (1272).</returns>
         public override int GetNativeDataSize()
         {
-            int nativeDataSize = unchecked((int)1272);
-            return nativeDataSize;
+            return 1272;
         }
         /// <summary>
         /// Performs necessary cleanup of the unmanaged data when it is no longer needed.

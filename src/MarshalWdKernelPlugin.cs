@@ -19,8 +19,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>marshaler instance</returns>
         public static ICustomMarshaler GetInstance(String cookie)
         {
-            ICustomMarshaler marshaler = new MarshalWdKernelPlugin();
-            return marshaler;
+            return new MarshalWdKernelPlugin();
         }
 
         /// <summary>
@@ -41,8 +40,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>An System.IntPtr that represents the unmanaged view of the managed object.</returns>
         public override IntPtr MarshalManagedToNative(object ManagedObj)
         {
-            IntPtr pWdKernelPlugin = IntPtr.Zero;
-            return pWdKernelPlugin;
+            return IntPtr.Zero;
         }
         /// <summary>
         /// Returns the size of the native data to be marshaled.
@@ -50,8 +48,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>The size, in bytes , of the native data (0).</returns>
         public override int GetNativeDataSize()
         {
-            int nativeDataSize = unchecked((int)0);
-            return nativeDataSize;
+            return 0;
         }
         /// <summary>
         /// Performs necessary cleanup of the unmanaged data when it is no longer needed.

@@ -36,8 +36,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>marshaler instance</returns>
         public static ICustomMarshaler GetInstance(String cookie)
         {
-            ICustomMarshaler marshaler = new MarshalWdcDevice();
-            return marshaler;
+            return new MarshalWdcDevice();
         }
 
         /// <summary>
@@ -70,8 +69,7 @@ namespace Melratia.wdapi_dotnet
         public override IntPtr MarshalManagedToNative(object ManagedObj)
         {
             this.wdcDevice = ManagedObj as WDC_DEVICE;
-            IntPtr hDev = this.wdcDevice.hDev;
-            return hDev;
+            return this.wdcDevice.hDev;
         }
         /// <summary>
         /// Returns the size of the native data to be marshaled.
@@ -79,8 +77,7 @@ namespace Melratia.wdapi_dotnet
         /// <returns>The size, in bytes , of the native data (0).</returns>
         public override int GetNativeDataSize()
         {
-            int nativeDataSize = unchecked((int)0);
-            return nativeDataSize;
+            return 0;
         }
         /// <summary>
         /// Performs necessary cleanup of the unmanaged data when it is no longer needed.
