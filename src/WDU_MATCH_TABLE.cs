@@ -18,11 +18,11 @@ namespace Melratia.wdapi_dotnet {
   public WDU_MATCH_TABLE(short _wVendorId, short _wProductId) {
    wVendorId = (ushort)_wVendorId;
    wProductId = (ushort)_wProductId;
-   bDeviceClass = (0);
-   bDeviceSubClass = (0);
-   bInterfaceClass = (0);
-   bInterfaceSubClass = (0);
-   bInterfaceProtocol = (0);
+   bDeviceClass = 0;
+   bDeviceSubClass = 0;
+   bInterfaceClass = 0;
+   bInterfaceSubClass = 0;
+   bInterfaceProtocol = 0;
   }
  }
 }

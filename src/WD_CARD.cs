@@ -1,5 +1,5 @@
 /*
- * Holds a card's item count and a preallocated array of 20 items (5 * 4).
+ * Holds a card's item count and a preallocated array of WD_CARD_ITEMS (20) items.
  */
 namespace Melratia.wdapi_dotnet {
  public class WD_CARD {
@@ -10,7 +10,7 @@ namespace Melratia.wdapi_dotnet {
 
   public WD_CARD() {
 
-   Item = new WD_ITEMS[(5 * 4)];
+   Item = new WD_ITEMS[windrvr_consts.WD_CARD_ITEMS];
   }
 
  }

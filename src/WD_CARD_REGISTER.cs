@@ -17,8 +17,8 @@ namespace Melratia.wdapi_dotnet {
   public string cDescription;
 
   public WD_CARD_REGISTER() {
-   cName = new string('\0', ((32)));
-   cDescription = new string('\0', ((100)));
+   cName = new string('\0', 32);
+   cDescription = new string('\0', 100);
   }
  }
 }

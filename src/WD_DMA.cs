@@ -1,6 +1,5 @@
 /*
- * Describes a DMA buffer, and the constructor preallocates 256 page entries, because (1024 * 1024)
- * / (1024 * 4) = 256.
+ * Describes a DMA buffer, and the constructor preallocates WD_DMA_PAGES (256) page entries.
  */
 namespace Melratia.wdapi_dotnet {
  public class WD_DMA {
@@ -16,7 +15,7 @@ namespace Melratia.wdapi_dotnet {
   public WD_DMA_PAGE[] Page;
 
   public WD_DMA() {
-   Page = new WD_DMA_PAGE[((((1024 * 1024)) / (1024 * 4)))];
+   Page = new WD_DMA_PAGE[windrvr_consts.WD_DMA_PAGES];
 
   }
 

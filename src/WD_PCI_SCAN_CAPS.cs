@@ -12,7 +12,7 @@ namespace Melratia.wdapi_dotnet {
 
   public WD_PCI_SCAN_CAPS() {
 
-   pciCaps = new WD_PCI_CAP[50];
+   pciCaps = new WD_PCI_CAP[windrvr_consts.WD_PCI_MAX_CAPS];
   }
 
  }

@@ -14,8 +14,8 @@ namespace Melratia.wdapi_dotnet {
   public uint dwOptions;
 
   public WD_PCI_SCAN_CARDS() {
-   cardId = new WD_PCI_ID[((256 + 0))];
-   cardSlot = new WD_PCI_SLOT[((256 + 0))];
+   cardId = new WD_PCI_ID[windrvr_consts.WD_PCI_CARDS];
+   cardSlot = new WD_PCI_SLOT[windrvr_consts.WD_PCI_CARDS];
   }
  }
 }

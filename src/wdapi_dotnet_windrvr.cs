@@ -12,7 +12,7 @@ namespace Melratia.wdapi_dotnet {
   public uint dwSection;
 
   public WD_DEBUG_ADD() {
-   pcBuffer = new string('\0', (256));
+   pcBuffer = new string('\0', 256);
   }
  }
 

@@ -18,9 +18,9 @@ namespace Melratia.wdapi_dotnet {
   public WD_PCI_SLOT[] deviceSlot;
 
   public WDC_PCI_SCAN_RESULT() {
-   dwNumDevices = (0);
-   deviceId = new WD_PCI_ID[((256 + 0))];
-   deviceSlot = new WD_PCI_SLOT[((256 + 0))];
+   dwNumDevices = 0;
+   deviceId = new WD_PCI_ID[windrvr_consts.WD_PCI_CARDS];
+   deviceSlot = new WD_PCI_SLOT[windrvr_consts.WD_PCI_CARDS];
   }
  }
 
@@ -30,9 +30,9 @@ namespace Melratia.wdapi_dotnet {
   public WD_PCI_CAP[] pciCaps;
 
   public WDC_PCI_SCAN_CAPS_RESULT() {
-   dwNumCaps = (0);
+   dwNumCaps = 0;
 
-   pciCaps = new WD_PCI_CAP[50];
+   pciCaps = new WD_PCI_CAP[windrvr_consts.WD_PCI_MAX_CAPS];
   }
 
  }

@@ -657,9 +657,9 @@ namespace Melratia.wdapi_dotnet
     public struct WD_KERNEL_PLUGIN
     {
         public UInt32 hKernelPlugIn;
-	    [MarshalAs(UnmanagedType.ByValTStr, SizeConst=128)] 
+	    [MarshalAs(UnmanagedType.ByValTStr, SizeConst=windrvr_consts.WD_KERNEL_PLUGIN_MAX_LENGTH)] 
         public String cDriverName;
-	    [MarshalAs(UnmanagedType.ByValTStr, SizeConst=128)] 
+	    [MarshalAs(UnmanagedType.ByValTStr, SizeConst=windrvr_consts.WD_KERNEL_PLUGIN_MAX_LENGTH)] 
         public String cDriverPath;
         public IntPtr pOpenData;			
     }
