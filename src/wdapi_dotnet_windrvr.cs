@@ -22,14 +22,7 @@ namespace Melratia.wdapi_dotnet {
   /// zero pointer gives null.
   /// </summary>
   public static unsafe string WD_DriverName(string sName) {
-   string sRes;
-
-   IntPtr intptr_sRes = new IntPtr(
-    windrvr_decl_nonmanaged.
-    WD_DriverName(sName));
-   sRes = Marshal.PtrToStringAnsi(intptr_sRes);
-
-   return sRes;
+   return Marshal.PtrToStringAnsi(new IntPtr(windrvr_decl_nonmanaged.WD_DriverName(sName)));
   }
  }
 
@@ -47,13 +40,7 @@ namespace Melratia.wdapi_dotnet {
    [MarshalAs(UnmanagedType.LPStr)]
    string sFormat, params object[] args);
   public static unsafe string Stat2Str(uint dwStatus) {
-   string sRes;
-
-   IntPtr intptr_sRes = new IntPtr(
-    utils_nonmanaged.Stat2Str(dwStatus));
-   sRes = Marshal.PtrToStringAnsi(intptr_sRes);
-
-   return sRes;
+   return Marshal.PtrToStringAnsi(new IntPtr(utils_nonmanaged.Stat2Str(dwStatus)));
   }
  }
 }

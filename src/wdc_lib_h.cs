@@ -39,9 +39,7 @@ namespace Melratia.wdapi_dotnet {
 
  public struct wdc_lib_macros {
   public static uint WDC_ADDR_MODE_TO_SIZE(WDC_ADDR_MODE mode) {
-   uint ret = (uint)(int)mode;
-
-   return ret;
+   return (uint)mode;
   }
   /// <summary>
   /// Picks the smallest mode that holds size bytes: 0 or 1 gives 8-bit, 2 gives 16-bit, 3 or 4
@@ -63,72 +61,40 @@ namespace Melratia.wdapi_dotnet {
   /// must be readable in this process, or the read faults.
   /// </summary>
   public static byte WDC_ReadMem8(ulong addr, uint off) {
-   byte val;
-
-   IntPtr intptr_addr_off = new IntPtr((Int64)(addr + off));
-   val = System.Runtime.InteropServices.Marshal.ReadByte(
-    intptr_addr_off);
-
-   return val;
+   return Marshal.ReadByte(new IntPtr((Int64)(addr + off)));
   }
   /// <summary>
   /// Reinterprets the signed 16-bit read as ushort, so a stored 0xFFFF returns 65535 rather than
   /// -1.
   /// </summary>
   public static ushort WDC_ReadMem16(ulong addr, uint off) {
-   ushort val;
-
-   IntPtr intptr_addr_off = new IntPtr((Int64)(addr + off));
-   val = (ushort)System.Runtime.InteropServices.Marshal.ReadInt16(
-    intptr_addr_off);
-
-   return val;
+   return (ushort)Marshal.ReadInt16(new IntPtr((Int64)(addr + off)));
   }
   public static uint WDC_ReadMem32(ulong addr, uint off) {
-   uint val;
-
-   IntPtr intptr_addr_off = new IntPtr((Int64)(addr + off));
-   val = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(
-    intptr_addr_off);
-
-   return val;
+   return (uint)Marshal.ReadInt32(new IntPtr((Int64)(addr + off)));
   }
   public static ulong WDC_ReadMem64(ulong addr, uint off) {
-   ulong val;
-
-   IntPtr intptr_addr_off = new IntPtr((Int64)(addr + off));
-   val = (ulong)System.Runtime.InteropServices.Marshal.ReadInt64(
-    intptr_addr_off);
-
-   return val;
+   return (ulong)Marshal.ReadInt64(new IntPtr((Int64)(addr + off)));
   }
 
   public static void WDC_WriteMem8(ulong addr, uint off, byte val) {
 
-   IntPtr intptr_addr_off = new IntPtr((Int64)(addr + off));
-   System.Runtime.InteropServices.Marshal.WriteByte(
-    intptr_addr_off, val);
+   Marshal.WriteByte(new IntPtr((Int64)(addr + off)), val);
   }
   /// <summary>
   /// Casts val bit for bit to a signed 16-bit value before writing, so 0x8000 is stored unchanged.
   /// </summary>
   public static void WDC_WriteMem16(ulong addr, uint off,
    ushort val) {
-   IntPtr intptr_addr_off = new IntPtr((Int64)(addr + off));
-   System.Runtime.InteropServices.Marshal.WriteInt16(
-    intptr_addr_off, (Int16)val);
+   Marshal.WriteInt16(new IntPtr((Int64)(addr + off)), (Int16)val);
   }
   public static void WDC_WriteMem32(ulong addr, uint off,
    uint val) {
-   IntPtr intptr_addr_off = new IntPtr((Int64)(addr + off));
-   System.Runtime.InteropServices.Marshal.WriteInt32(
-    intptr_addr_off, (Int32)val);
+   Marshal.WriteInt32(new IntPtr((Int64)(addr + off)), (Int32)val);
   }
   public static void WDC_WriteMem64(ulong addr, uint off,
    ulong val) {
-   IntPtr intptr_addr_off = new IntPtr((Int64)(addr + off));
-   System.Runtime.InteropServices.Marshal.WriteInt64(
-    intptr_addr_off, (Int64)val);
+   Marshal.WriteInt64(new IntPtr((Int64)(addr + off)), (Int64)val);
   }
  }
 
@@ -171,31 +137,31 @@ namespace Melratia.wdapi_dotnet {
   }
 
   public static bool WDC_ADDR_IS_MEM(ValueType addrDesc) {
-   return (((WDC_ADDR_DESC)addrDesc).fIsMemory);
+   return ((WDC_ADDR_DESC)addrDesc).fIsMemory;
   }
 
   public static uint WDC_GET_KP_HANDLE(WDC_DEVICE wdcDevice) {
-   return ((wdcDevice).kerPlug.hKernelPlugIn);
+   return wdcDevice.kerPlug.hKernelPlugIn;
   }
 
   /// <summary>
   /// A device counts as using a kernel plug-in whenever its plug-in handle is nonzero.
   /// </summary>
   public static bool WDC_IS_KP(WDC_DEVICE wdcDevice) {
-   return (WDC_GET_KP_HANDLE(wdcDevice) != 0);
+   return WDC_GET_KP_HANDLE(wdcDevice) != 0;
   }
 
   public static WD_CARD WDC_GET_PCARD(WDC_DEVICE wdcDevice) {
-   return ((wdcDevice).cardReg.Card);
+   return wdcDevice.cardReg.Card;
   }
 
   public static uint WDC_GET_CARD_HANDLE(WDC_DEVICE wdcDevice) {
-   return ((wdcDevice).cardReg.hCard);
+   return wdcDevice.cardReg.hCard;
   }
 
   public static WD_PCI_SLOT WDC_GET_PPCI_SLOT(WDC_DEVICE
    wdcDevice) {
-   return ((wdcDevice).slot);
+   return wdcDevice.slot;
   }
 
   /// <summary>
@@ -205,24 +171,24 @@ namespace Melratia.wdapi_dotnet {
   public static WDC_ADDR_DESC WDC_GET_ADDR_DESC(WDC_DEVICE
    wdcDevice,
    uint dwAddrSpace) {
-   return ((wdcDevice).pAddrDesc[dwAddrSpace]);
+   return wdcDevice.pAddrDesc[dwAddrSpace];
   }
 
   public static uint WDC_GET_ENABLED_INT_TYPE(WDC_DEVICE
    wdcDevice) {
-   return ((wdcDevice).Int.dwEnabledIntType);
+   return wdcDevice.Int.dwEnabledIntType;
   }
 
   public static uint WDC_GET_ENABLED_INT_LAST_MSG(WDC_DEVICE
    wdcDevice) {
-   return ((wdcDevice).Int.dwLastMessage);
+   return wdcDevice.Int.dwLastMessage;
   }
 
   /// <summary>
   /// True when either bit of the 0x30 mask is set: 0x10 or 0x20 gives true, and 0x01 gives false.
   /// </summary>
   public static bool WDC_INT_IS_MSI(uint dwIntType) {
-   return ((dwIntType & 0x30) != 0);
+   return (dwIntType & 0x30) != 0;
   }
  }
 }
