@@ -7,37 +7,37 @@ namespace Melratia.wdapi_dotnet
     /// </summary>
     public enum DEBUG_LEVEL
     {
-        D_TRACE = unchecked((int)0x4),/* Level for tracing device I/O access 
+        D_TRACE = 0x4,/* Level for tracing device I/O access 
                                          and initialization information */
-	    D_INFO = unchecked((int)0x3),	/* Level for informational messages */
-	    D_WARN = unchecked((int)0x2),	/* Level for warning messages that may
+	    D_INFO = 0x3,	/* Level for informational messages */
+	    D_WARN = 0x2,	/* Level for warning messages that may
 				                         indicate unwanted behavior */
-	    D_ERROR = unchecked((int)0x1), /* Level for error messages that indicate
+	    D_ERROR = 0x1, /* Level for error messages that indicate
 				                         that a serious error or violation
 				                         has occured */
-	    D_OFF = unchecked((int)0x0)	/* Level for no debugging output */
+	    D_OFF = 0x0	/* Level for no debugging output */
     }
     /// <summary>
     /// ENUM for the debug section
     /// </summary>
     public enum DEBUG_SECTION
     {
-        S_KER_BUF = unchecked((int)0x80000),		/* Kernel board buffer */
-        S_IPC = unchecked((int)0x40000), 			/* Inter process communication */
-        S_EVENT = unchecked((int)0x20000), 		/* Events */
-        S_KER_PLUG = unchecked((int)0x10000),	/* Kernel plugin */
-        S_USB = unchecked((int)0x8000),			/* USB */
-        S_KER_DRV = unchecked((int)0x4000),		/* Kernel driver */
-        S_CARD_REG = unchecked((int)0x2000),		/* Configuration registers */
-        S_PNP = unchecked((int)0x1000), 			/* Plug and Play */
-        S_ISAPNP = unchecked((int)0x0400), 		/* ISAPNP */
-        S_LICENSE = unchecked((int)0x0200), 		/* License */
-        S_MISC = unchecked((int)0x0100), 			/* Misc */
-        S_DMA = unchecked((int)0x0080), 			/* DMA */
-        S_PCI = unchecked((int)0x0040), 			/* PCI configuration space */
-        S_INT = unchecked((int)0x0020), 			/* Interrupts */
-        S_MEM = unchecked((int)0x0010), 			/* Memory */
-        S_IO = unchecked((int)0x0008), 			/* I/O */
+        S_KER_BUF = 0x80000,		/* Kernel board buffer */
+        S_IPC = 0x40000, 			/* Inter process communication */
+        S_EVENT = 0x20000, 		/* Events */
+        S_KER_PLUG = 0x10000,	/* Kernel plugin */
+        S_USB = 0x8000,			/* USB */
+        S_KER_DRV = 0x4000,		/* Kernel driver */
+        S_CARD_REG = 0x2000,		/* Configuration registers */
+        S_PNP = 0x1000, 			/* Plug and Play */
+        S_ISAPNP = 0x0400, 		/* ISAPNP */
+        S_LICENSE = 0x0200, 		/* License */
+        S_MISC = 0x0100, 			/* Misc */
+        S_DMA = 0x0080, 			/* DMA */
+        S_PCI = 0x0040, 			/* PCI configuration space */
+        S_INT = 0x0020, 			/* Interrupts */
+        S_MEM = 0x0010, 			/* Memory */
+        S_IO = 0x0008, 			/* I/O */
         S_ALL = unchecked((int)0xFFFFFFFF)			/* All */
     }
     /// <summary>
@@ -45,17 +45,17 @@ namespace Melratia.wdapi_dotnet
     /// </summary>
     public enum DEBUG_COMMAND
     {
-        DEBUG_CLOCK_RESET = unchecked((int)0xB),	/* clock resets */
-        DEBUG_DUMP_CLOCK_OFF = unchecked((int)0xA),	/* turn off clock dump */
-        DEBUG_DUMP_CLOCK_ON = unchecked((int)0x9),	/* turn on clock dump */
-        KERNEL_DEBUGGER_OFF = unchecked((int)0x8),	/* turns off kernel debugger */
-        KERNEL_DEBUGGER_ON = unchecked((int)0x7), 	/* turns on kernel debugger */
-        DEBUG_DUMP_SEC_OFF = unchecked((int)0x6), 	/* turns off section dump */
-        DEBUG_DUMP_SEC_ON = unchecked((int)0x5), 	/* turns on section dump */
-        DEBUG_CLEAR_BUFFER = unchecked((int)0x4),	/* clear WinDriver log */
-        DEBUG_SET_BUFFER = unchecked((int)0x3),	/* sets debug target */
-        DEBUG_SET_FILTER = unchecked((int)0x2),	/* Sets the debug filter */
-        DEBUG_STATUS = unchecked((int)0x1)		/* retrieves the debug filter */
+        DEBUG_CLOCK_RESET = 0xB,	/* clock resets */
+        DEBUG_DUMP_CLOCK_OFF = 0xA,	/* turn off clock dump */
+        DEBUG_DUMP_CLOCK_ON = 0x9,	/* turn on clock dump */
+        KERNEL_DEBUGGER_OFF = 0x8,	/* turns off kernel debugger */
+        KERNEL_DEBUGGER_ON = 0x7, 	/* turns on kernel debugger */
+        DEBUG_DUMP_SEC_OFF = 0x6, 	/* turns off section dump */
+        DEBUG_DUMP_SEC_ON = 0x5, 	/* turns on section dump */
+        DEBUG_CLEAR_BUFFER = 0x4,	/* clear WinDriver log */
+        DEBUG_SET_BUFFER = 0x3,	/* sets debug target */
+        DEBUG_SET_FILTER = 0x2,	/* Sets the debug filter */
+        DEBUG_STATUS = 0x1		/* retrieves the debug filter */
     }
 
     /// <summary>

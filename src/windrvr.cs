@@ -172,9 +172,9 @@ namespace Melratia.wdapi_dotnet
         WD_USBD_STATUS_HALTED                     = unchecked((int)0xC0000000),
 
         WD_USBD_STATUS_ERROR                      = unchecked((int)0x80000000),
-        WD_USBD_STATUS_PENDING                    = unchecked((int)0x40000000),
+        WD_USBD_STATUS_PENDING                    = 0x40000000,
 
-        WD_USBD_STATUS_SUCCESS                     = unchecked((int)0x00000000),
+        WD_USBD_STATUS_SUCCESS                     = 0x00000000,
 
 
         WD_USBD_STATUS_NO_MEMORY                         = unchecked((int)0x80000100),
